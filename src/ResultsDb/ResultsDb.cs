@@ -1,0 +1,8 @@
+using System;
+using System.Data.SqlClient;
+using System.Windows;
+
+namespace ResultsDb
+{
+	enum NumType { Int, Double}
+}

@@ -1,0 +1,27 @@
+using Microsoft.Win32;
+using System;
+
+namespace Utility
+{
+    /// <summary>
+    /// Just wraps the Registry class for now...
+    /// </summary>
+    public static class RegistryHelper
+    {
+        private const string _strBaseRegRoot = @"HKEY_CURRENT_USER\Software\BelneLia\Aspen Tortadex Products\";
+        public static string GetValue(string keyName, string valueName, object defaultValue)
+        {
+            return (string)Registry.GetValue(keyName, valueName, defaultValue);
+        }
+        public static void SetValue(string keyName, string valueName, Object value, RegistryValueKind valueKind)
+        {
+            Registry.SetValue(keyName, valueName, value, valueKind);
+        }
+
+        public static bool CheckRegistryEntries()
+        {
+            string strRegPath = _strBaseRegRoot + EEVersioning.EEVersionInfo.EE_APP_INTERNAL_VERSION + @"\Reporter\InstallDir\";
+            return ((GetValue(strRegPath, "DatabaseDir", null) != null) && (GetValue(strRegPath, "ExcelTemplateDir", null) != null) && (GetValue(strRegPath, "StadardReportDir", null) != null));
+        }
+    }
+}
