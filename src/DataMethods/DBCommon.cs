@@ -1,4 +1,3 @@
-using Blueprint;
 using EEVersioning;
 using Logger;
 using Microsoft.Win32;

@@ -1,4 +1,3 @@
-using Core.Common;
 using System;
 using System.Data.Common;
 using System.Data.SqlClient;

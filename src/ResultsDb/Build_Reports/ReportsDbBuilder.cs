@@ -4,8 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
-using static DatabaseCommon.DbUtilityFunctions;
-using static DatabaseCommon.ReportsDbCreateSupportTables;
 
 
 using System.Data.SqlTypes;

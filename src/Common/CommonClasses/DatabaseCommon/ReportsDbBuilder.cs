@@ -1,4 +1,3 @@
-using Ifc.CoordinationApp.Database.Reports;
 using System.Data.Common;
 using System.Windows;
 

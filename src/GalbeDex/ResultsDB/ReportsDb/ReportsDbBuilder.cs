@@ -1,8 +1,5 @@
 using System.Data.Common;
 using System.Xml.XPath;
-using MaxLibraryCore.MxData.SqlYN;
-using System.Windows.Controls;
-using MxData;
 
 namespace DatabaseCommon
 {

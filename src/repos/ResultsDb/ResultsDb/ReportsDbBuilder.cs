@@ -1,13 +1,6 @@
-using System.Windows.Controls;
 using System;
 using System.Data.Common;
 using System.Windows;
-using DatabaseCommon.Modules;
-using static DatabaseCommon.Modules.OtherProgramFunctions;
-using Form = DatabaseCommon.Modules.Enums.Form;
-using FormType = DatabaseCommon.Modules.Enums.FormType;
-using static DatabaseCommon.Modules.Enums;
-using ReadVersion = DatabaseCommon.Modules.Enums.ReadVersion;
 
 namespace DatabaseCommon
 {
@@ -21,7 +14,6 @@ namespace DatabaseCommon
         protected string _dbPortNumber;
         public string _dbServerLocation;
 
-        protected static Db db = new Db();
         #region Create Dashboard Database
 
         void CreateDashboardTables(DbConnection connection)
