@@ -49,6 +49,7 @@ namespace DatabaseCommon
             CreateTable_Xref_Subtype_Pipe(connection);
             CreateTable_Xref_Version(connection);
             CreateTable_Groups(connection);
+            CreateTable_UserGroup(connection);
             CreateTable_LstUDQ(connection);
             CreateTable_LstUDT(connection);
             CreateTable_LstUDQUnit(connection);
