@@ -17,7 +17,7 @@ namespace DatabaseCommon.Tests
         public ReportsDatabaseTests(SqlServerFixture sql)
         {
             _sql = sql;
-            _sql.UseServer(_sql.Server);
+            _sql.UseServer(_sql.Server.Address);
         }
 
         [Fact]

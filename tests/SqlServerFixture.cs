@@ -25,12 +25,12 @@ namespace DatabaseCommon.Tests
             Server.Start();
             ReportsFolder = Path.Combine(root, "reports");
             Directory.CreateDirectory(ReportsFolder);
-            UseServer(Server);
+            UseServer(Server.Address);
         }
 
-        public void UseServer(Server server)
+        public void UseServer(string address)
         {
-            RegistryHelper.SetValue(InstallDir, "SQL Server Database Info", server.Address, RegistryValueKind.String);
+            RegistryHelper.SetValue(InstallDir, "SQL Server Database Info", address, RegistryValueKind.String);
             RegistryHelper.SetValue(InstallDir, "ReportsDatabaseDir", ReportsFolder, RegistryValueKind.String);
         }
 
