@@ -8,6 +8,9 @@ namespace SqlServerStandIn
 {
     public class RpcReader
     {
+        /// <summary>The value of a parameter sent without one, for its default.</summary>
+        public static readonly object Default = new object();
+
         readonly byte[] _data;
         int _at;
 
@@ -43,8 +46,9 @@ namespace SqlServerStandIn
             while (_at < _data.Length && _data[_at] != 0x80 && _data[_at] != 0xFF)
             {
                 string name = Encoding.Unicode.GetString(Bytes(2 * Byte()));
-                Byte();
-                parameters.Add(new KeyValuePair<string, object>(name, Value()));
+                bool useDefault = (Byte() & 0x02) != 0;
+                object value = Value();
+                parameters.Add(new KeyValuePair<string, object>(name, useDefault ? Default : value));
             }
             return parameters;
         }

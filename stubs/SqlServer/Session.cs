@@ -20,6 +20,7 @@ namespace SqlServerStandIn
         string _loginDatabase = "master";
         string _database = "master";
         Dictionary<string, object> _parameters;
+        string _declaration;
         SqliteConnection _sqlite;
         bool _transaction;
         TdsResponse _response;
@@ -122,6 +123,7 @@ namespace SqlServerStandIn
             var reader = new RpcReader(data, HeadersLength(data));
             var parameters = reader.ReadCall();
             string statement = parameters.Count > 0 ? parameters[0].Value as string : null;
+            _declaration = "(" + (parameters.Count > 1 ? parameters[1].Value : null) + ")" + statement;
             var named = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
             foreach (var parameter in parameters.Skip(2)) named[parameter.Key] = parameter.Value;
             Batch(statement ?? string.Empty, named);
@@ -231,6 +233,10 @@ namespace SqlServerStandIn
             if (_parameters == null || !_parameters.TryGetValue(name, out value))
             {
                 throw new SqlError(137, $"Must declare the scalar variable \"{name}\".");
+            }
+            if (value == RpcReader.Default)
+            {
+                throw new SqlError(8178, $"The parameterized query '{_declaration}' expects the parameter '{name}', which was not supplied.");
             }
             return value;
         }
