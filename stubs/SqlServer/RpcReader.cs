@@ -70,49 +70,12 @@ namespace SqlServerStandIn
                     Byte();
                     return Integer(Byte());
                 case 0xE7: // NVARCHAR
-                case 0xEF: // NCHAR
                 case 0xA7: // VARCHAR
-                case 0xAF: // CHAR
                     ushort max = UShort();
                     Bytes(5);
                     byte[] text = max == 0xFFFF ? Plp() : Short();
                     if (text == null) return null;
-                    return type == 0xE7 || type == 0xEF ? Encoding.Unicode.GetString(text) : Encoding.UTF8.GetString(text);
-                case 0xA5: // VARBINARY
-                case 0xAD: // BINARY
-                    byte[] binary = UShort() == 0xFFFF ? Plp() : Short();
-                    return binary == null ? null : BitConverter.ToString(binary).Replace("-", string.Empty);
-                case 0x6A: // DECIMALN
-                case 0x6C: // NUMERICN
-                    Byte();
-                    Byte();
-                    byte scale = Byte();
-                    int size = Byte();
-                    if (size == 0) return null;
-                    bool positive = Byte() == 1;
-                    var magnitude = new byte[16];
-                    Buffer.BlockCopy(Bytes(size - 1), 0, magnitude, 0, size - 1);
-                    var value = new decimal(BitConverter.ToInt32(magnitude, 0), BitConverter.ToInt32(magnitude, 4), BitConverter.ToInt32(magnitude, 8), !positive, scale);
-                    return (double)value;
-                case 0x24: // GUID
-                    Byte();
-                    int guid = Byte();
-                    return guid == 0 ? null : new Guid(Bytes(16)).ToString();
-                case 0x2A: // DATETIME2N
-                    byte digits = Byte();
-                    int datetime2 = Byte();
-                    if (datetime2 == 0) return null;
-                    var time = new byte[8];
-                    Buffer.BlockCopy(Bytes(datetime2 - 3), 0, time, 0, datetime2 - 3);
-                    var date = Bytes(3);
-                    long ticks = BitConverter.ToInt64(time, 0) * (long)Math.Pow(10, 7 - digits);
-                    return Text(DateTime.MinValue.AddDays(date[0] | date[1] << 8 | date[2] << 16).AddTicks(ticks));
-                case 0x6F: // DATETIMN
-                    Byte();
-                    if (Byte() == 0) return null;
-                    int days = BitConverter.ToInt32(Bytes(4), 0);
-                    uint fraction = BitConverter.ToUInt32(Bytes(4), 0);
-                    return Text(new DateTime(1900, 1, 1).AddDays(days).AddMilliseconds(fraction * 10 / 3.0));
+                    return type == 0xE7 ? Encoding.Unicode.GetString(text) : Encoding.UTF8.GetString(text);
                 default:
                     throw new NotSupportedException("TDS type 0x" + type.ToString("X2"));
             }
@@ -128,11 +91,6 @@ namespace SqlServerStandIn
                 case 4: return (long)BitConverter.ToInt32(Bytes(4), 0);
                 default: return BitConverter.ToInt64(Bytes(8), 0);
             }
-        }
-
-        static string Text(DateTime value)
-        {
-            return value.ToString("yyyy-MM-dd HH:mm:ss.fffffff", System.Globalization.CultureInfo.InvariantCulture);
         }
 
         byte[] Short()

@@ -208,9 +208,9 @@ namespace SqlServerStandIn
             {
                 Error(error);
             }
-            catch (SqliteException error)
+            catch (Exception error)
             {
-                Error(new SqlError(102, error.Message.Split('\n').Last().Trim()));
+                Error(new SqlError(50000, error.Message.Split('\n').Last().Trim()));
             }
         }
 
@@ -301,7 +301,6 @@ namespace SqlServerStandIn
                     switch ((text ?? string.Empty).ToUpperInvariant())
                     {
                         case "MACHINENAME": return Tuple.Create(Literal(_server.MachineName), close);
-                        case "SERVERNAME": return Tuple.Create(Literal(_server.MachineName), close);
                         case "INSTANCEDEFAULTDATAPATH":
                         case "INSTANCEDEFAULTLOGPATH": return Tuple.Create(Literal(_server.DataFolder), close);
                         default: return Tuple.Create("NULL", close);
@@ -460,9 +459,8 @@ namespace SqlServerStandIn
         static readonly Dictionary<string, SqlType> DeclaredTypes = new Dictionary<string, SqlType>(StringComparer.OrdinalIgnoreCase)
         {
             { "int", SqlType.Int }, { "integer", SqlType.Int }, { "smallint", SqlType.SmallInt }, { "tinyint", SqlType.TinyInt },
-            { "bigint", SqlType.BigInt }, { "float", SqlType.Float }, { "real", SqlType.Real }, { "decimal", SqlType.Float },
-            { "numeric", SqlType.Float }, { "money", SqlType.Float }, { "bit", SqlType.Bit }, { "datetime2", SqlType.DateTime2 },
-            { "datetime", SqlType.DateTime2 }, { "smalldatetime", SqlType.DateTime2 }, { "date", SqlType.DateTime2 }
+            { "bigint", SqlType.BigInt }, { "float", SqlType.Float }, { "real", SqlType.Real }, { "bit", SqlType.Bit },
+            { "datetime2", SqlType.DateTime2 }, { "smalldatetime", SqlType.DateTime2 }
         };
 
         /// <summary>A column's type: its declared type, else what its values hold; values are converted to it.</summary>

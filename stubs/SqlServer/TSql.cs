@@ -247,7 +247,6 @@ namespace SqlServerStandIn
                     output.Add("INSERT INTO");
                     continue;
                 }
-                if (t.Is("ISNULL")) { output.Add("ifnull"); continue; }
                 if (createTable)
                 {
                     if (t.Is("CLUSTERED") || t.Is("NONCLUSTERED")) continue;
