@@ -223,8 +223,7 @@ namespace SqlServerStandIn
         string Name(List<Token> statement, int index)
         {
             if (index >= statement.Count) throw new SqlError(102, "Incorrect syntax near the end of the statement.");
-            Token token = statement[index];
-            return token.Kind == TokenKind.Parameter ? Convert.ToString(Parameter(token.Text), CultureInfo.InvariantCulture) : token.Text;
+            return Value(statement[index]);
         }
 
         object Parameter(string name)
@@ -285,8 +284,7 @@ namespace SqlServerStandIn
             if (!next.IsSymbol("(")) return null;
             int close = TSql.Closing(statement, i + 1);
             Token argument = close == i + 3 ? statement[i + 2] : null;
-            string text = argument == null ? null
-                : argument.Kind == TokenKind.Parameter ? Convert.ToString(Parameter(argument.Text), CultureInfo.InvariantCulture) : argument.Text;
+            string text = argument == null ? null : Value(argument);
             switch (word.ToUpperInvariant())
             {
                 case "HOST_NAME":
@@ -408,10 +406,14 @@ namespace SqlServerStandIn
                     else
                     {
                         ushort counted = statement[0].Is("INSERT") ? (ushort)0xC3 : statement[0].Is("UPDATE") ? (ushort)0xC5 : statement[0].Is("DELETE") ? (ushort)0xC4 : (ushort)0;
-                        command.CommandText = "SELECT changes()";
-                        command.Parameters.Clear();
-                        long changes = (long)command.ExecuteScalar();
-                        _response.Done(_doneToken, (ushort)(TdsResponse.DoneMore | (counted > 0 ? TdsResponse.DoneCount : 0)), counted > 0 ? changes : 0, counted);
+                        long changes = 0;
+                        if (counted > 0)
+                        {
+                            command.CommandText = "SELECT changes()";
+                            command.Parameters.Clear();
+                            changes = (long)command.ExecuteScalar();
+                        }
+                        _response.Done(_doneToken, (ushort)(TdsResponse.DoneMore | (counted > 0 ? TdsResponse.DoneCount : 0)), changes, counted);
                     }
                 }
                 if (transaction) Run("RELEASE statement");
