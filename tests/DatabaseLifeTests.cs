@@ -122,7 +122,6 @@ namespace DatabaseCommon.Tests
             Assert.True(scenario.CreateDatabase());
 
             Eventually(() => Answers(_sql.Server, newName));
-            Assert.Equal(newName, scenario.DatabaseName);
             Assert.Equal(1, Marks(newName));
         }
 

@@ -30,7 +30,8 @@ namespace DatabaseCommon.Tests
             log.AddLog("second");
 
             string text = File.ReadAllText(folder + DateTime.Now.ToString("yyyyMMdd") + ".log");
-            Assert.True(text.IndexOf("first") < text.IndexOf("second"));
+            int first = text.IndexOf("first");
+            Assert.True(first >= 0 && text.IndexOf("second") > first);
         }
 
         [Fact]

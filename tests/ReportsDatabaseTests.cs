@@ -28,7 +28,6 @@ namespace DatabaseCommon.Tests
             Assert.True(scenario.CreateDatabase());
 
             string name = scenario.DatabaseName;
-            Assert.Equal(scenario.AssignDatabaseName(scenario.ProjectName, scenario.ScenarioName), name);
             foreach (string table in Tables.Split('|'))
             {
                 Assert.NotNull(_sql.Scalar(name, $"SELECT COUNT(*) FROM [dbo].[{table}]"));

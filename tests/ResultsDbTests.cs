@@ -47,21 +47,33 @@ namespace DatabaseCommon.Tests
             var writer = new ResultsDbWriter(scenario.ProjectName, scenario.ScenarioName);
             Assert.True(writer.IsValid);
 
-            writer.UpdateQSum(1, 2, 3, 4, 5, 6, 7, 8, "", 10, "EQ", "PUMP", "", "SRC", 15, 16, 17, "Pump item", 19.5, 20, "EA", 22, 23.25, 24.5, 25.75, "CS", 27.5, 28, 29.5, 30);
+            for (int row = 1; row <= 100; row++)
+            {
+                writer.UpdateQSum(row, 2, 3, 4, 5, 6, 7, 8, "", 10, "EQ", "PUMP", "", "SRC", 15, 16, 17, "Pump item", 19.5 * row, 20, "EA", 22, 23.25, 24.5, 25.75, "CS", 27.5, 28, 29.5, 30);
+            }
             writer.UpdateG(1, 2, 3, 4, 5, 6, 7, 8, 9.5, 10, new[] { 11, 12, 13 });
             writer.UpdateT("S1", "100.5", "", "18", "1", "2", "3", "4", "5", "6", "7", "8", "9", "10");
             writer.UpdateW_Results("Cash", "NPV", "Net present value", new[] { "USD", "1.5", "", "3" });
+            for (int row = 1; row <= 250; row++)
+            {
+                var values = new string[52];
+                values[0] = "USD";
+                for (int column = 1; column < values.Length; column++) values[column] = (row * column + 0.25).ToString(System.Globalization.CultureInfo.InvariantCulture);
+                writer.UpdateW_Results("Year" + row, "NPV", "Net present value", values);
+            }
             writer.UpdateTablesBulk();
             writer.AwaitTasks();
 
             string name = scenario.DatabaseName;
-            var qsum = Row(name, "SELECT CESEQ, SUBAREA, ORIGIN, COMPONENT, LOCID, QUANT, KEYQUANTTYPE, DUPQTY, PIPTYP FROM QSum");
+            var qsum = Row(name, "SELECT CESEQ, SUBAREA, ORIGIN, COMPONENT, LOCID, QUANT, KEYQUANTTYPE, DUPQTY, PIPTYP FROM QSum WHERE CESEQ = 1");
             Assert.Equal(new object[] { 1, DBNull.Value, "EQ", "PUMP(ID:10)", DBNull.Value, 19.5, (byte)20, (short)28, 30 }, qsum);
+            Assert.Equal(new object[] { 100, 19.5 * 5050 }, Row(name, "SELECT COUNT(*), SUM(QUANT) FROM QSum"));
+            Assert.Equal(new object[] { 251, 1.5 + 31375 + 62.5, 31375 * 51 + 62.5 }, Row(name, "SELECT COUNT(*), SUM(Value), SUM(Year50) FROM W_Results"));
             var g = Row(name, "SELECT HRSPDA, NPCT01, NPCT03, NPCT04, NPCT12 FROM G");
             Assert.Equal(new object[] { 9.5, 11, 13, DBNull.Value, DBNull.Value }, g);
             var t = Row(name, "SELECT DUMMYCOL, STREAM, TEMP, PRESS, SOLMDEN FROM T");
             Assert.Equal(new object[] { DBNull.Value, "S1", 100.5, DBNull.Value, 10.0 }, t);
-            var w = Row(name, "SELECT Category, Units, Value, Year1, Year2, Year3 FROM W_Results");
+            var w = Row(name, "SELECT Category, Units, Value, Year1, Year2, Year3 FROM W_Results WHERE Category = 'Cash'");
             Assert.Equal(new object[] { "Cash", "USD", 1.5, DBNull.Value, 3.0, DBNull.Value }, w);
         }
 

@@ -117,9 +117,7 @@ namespace SqlServerStandIn
             {
                 int close = TSql.Closing(statement, 5);
                 string file = Option(statement, 5, close, "NAME");
-                string newName = Option(statement, 5, close, "NEWNAME");
-                bool known = Server.LogicalNames(entry.DataFile).Any(n => n.Equals(file, StringComparison.OrdinalIgnoreCase));
-                if (!known || (newName != null && !Server.RenameLogicalFile(entry.DataFile, file, newName)))
+                if (!Server.RenameLogicalFile(entry.DataFile, file, Option(statement, 5, close, "NEWNAME")))
                 {
                     throw new SqlError(5041, $"MODIFY FILE failed. File '{file}' does not exist.");
                 }
@@ -151,7 +149,6 @@ namespace SqlServerStandIn
                     _server.Remove(entry.Name);
                     break;
                 case "sp_delete_database_backuphistory":
-                case "sp_fulltext_database":
                     break;
                 default:
                     throw new SqlError(2812, $"Could not find stored procedure '{procedure}'.");

@@ -58,38 +58,17 @@ namespace SqlServerStandIn
             byte type = Byte();
             switch (type)
             {
-                case 0x26: // INTN
-                    Byte();
-                    return Integer(Byte());
-                case 0x6D: // FLTN
-                    Byte();
-                    int length = Byte();
-                    if (length == 0) return null;
-                    return length == 4 ? (double)BitConverter.ToSingle(Bytes(4), 0) : BitConverter.ToDouble(Bytes(8), 0);
-                case 0x68: // BITN
-                    Byte();
-                    return Integer(Byte());
                 case 0xE7: // NVARCHAR
-                case 0xA7: // VARCHAR
                     ushort max = UShort();
                     Bytes(5);
                     byte[] text = max == 0xFFFF ? Plp() : Short();
-                    if (text == null) return null;
-                    return type == 0xE7 ? Encoding.Unicode.GetString(text) : Encoding.UTF8.GetString(text);
+                    return text == null ? null : Encoding.Unicode.GetString(text);
+                case 0x63: // NTEXT, the client's type for a statement over 4,000 characters
+                    Bytes(4 + 5);
+                    int length = BitConverter.ToInt32(Bytes(4), 0);
+                    return length < 0 ? null : Encoding.Unicode.GetString(Bytes(length));
                 default:
                     throw new NotSupportedException("TDS type 0x" + type.ToString("X2"));
-            }
-        }
-
-        object Integer(int length)
-        {
-            switch (length)
-            {
-                case 0: return null;
-                case 1: return (long)Byte();
-                case 2: return (long)BitConverter.ToInt16(Bytes(2), 0);
-                case 4: return (long)BitConverter.ToInt32(Bytes(4), 0);
-                default: return BitConverter.ToInt64(Bytes(8), 0);
             }
         }
 

@@ -48,7 +48,7 @@ namespace SqlServerStandIn
         static readonly HashSet<string> StatementStarts = new HashSet<string>(StringComparer.OrdinalIgnoreCase)
         {
             "SELECT", "INSERT", "UPDATE", "DELETE", "CREATE", "ALTER", "DROP", "USE", "EXEC", "EXECUTE",
-            "BACKUP", "RESTORE", "SET", "IF", "BEGIN", "DECLARE", "TRUNCATE", "PRINT"
+            "BACKUP", "RESTORE", "SET", "IF", "BEGIN"
         };
 
         static readonly HashSet<string> SqlTypes = new HashSet<string>(StringComparer.OrdinalIgnoreCase)
@@ -177,8 +177,7 @@ namespace SqlServerStandIn
                 int body = IfBody(tokens, start);
                 return body < tokens.Count ? StatementEnd(tokens, body) : body;
             }
-            bool isView = first.Is("CREATE") && start + 1 < tokens.Count &&
-                (tokens[start + 1].Is("VIEW") || tokens[start + 1].Is("PROCEDURE") || tokens[start + 1].Is("FUNCTION") || tokens[start + 1].Is("TRIGGER"));
+            bool isView = first.Is("CREATE") && start + 1 < tokens.Count && tokens[start + 1].Is("VIEW");
             int parens = 0, blocks = first.Is("BEGIN") ? 1 : 0;
             for (int i = start + 1; i < tokens.Count; i++)
             {
