@@ -159,12 +159,15 @@ namespace SqlServerStandIn
         {
             string name = Name(statement, 2);
             string disk = Option(statement, 3, statement.Count - 1, "DISK");
-            var entry = _server.Find(name);
-            if (entry == null)
+            DatabaseEntry entry;
+            try
             {
-                throw Aborted("BACKUP DATABASE", new SqlError(911, $"Database '{name}' does not exist. Make sure that the name is entered correctly."));
+                entry = _server.Open(name);
             }
-            if (!entry.Online) throw Aborted("BACKUP DATABASE", new SqlError(942, $"Database '{entry.Name}' cannot be opened because it is offline.", 14));
+            catch (SqlError error)
+            {
+                throw Aborted("BACKUP DATABASE", error);
+            }
             string target = Server.LocalPath(disk);
             if (!Directory.Exists(Path.GetDirectoryName(Path.GetFullPath(target))))
             {

@@ -142,6 +142,14 @@ namespace SqlServerStandIn
             return Find(name) ?? throw new SqlError(911, $"Database '{name}' does not exist. Make sure that the name is entered correctly.");
         }
 
+        /// <summary>An attached database that is online, for a statement to open.</summary>
+        public DatabaseEntry Open(string name)
+        {
+            var entry = Get(name);
+            if (!entry.Online) throw new SqlError(942, $"Database '{entry.Name}' cannot be opened because it is offline.", 14);
+            return entry;
+        }
+
         public List<DatabaseEntry> Databases()
         {
             lock (_lock) return _databases.Values.ToList();

@@ -328,8 +328,7 @@ namespace SqlServerStandIn
                 _sqlite.Open();
                 return _sqlite;
             }
-            var entry = _server.Get(_database);
-            if (!entry.Online) throw new SqlError(942, $"Database '{entry.Name}' cannot be opened because it is offline.", 14);
+            var entry = _server.Open(_database);
             _sqlite = new SqliteConnection(Server.ConnectionString(entry.DataFile) + ";FailIfMissing=True");
             _sqlite.Open();
             Run("PRAGMA synchronous = OFF; BEGIN IMMEDIATE");

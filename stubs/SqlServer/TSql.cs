@@ -202,11 +202,6 @@ namespace SqlServerStandIn
             return tokens.Count;
         }
 
-        public static string Join(IEnumerable<Token> tokens)
-        {
-            return string.Join(" ", tokens.Select(t => t.ToSqlite()));
-        }
-
         /// <summary>
         /// Rewrites a statement on tables into SQLite's dialect; null when SQLite has nothing to do for it.
         /// server resolves the server's own functions and views into literals.
