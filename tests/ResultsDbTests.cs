@@ -26,9 +26,8 @@ namespace DatabaseCommon.Tests
 
         object[] Row(string database, string sql)
         {
-            using (var connection = new SqlConnection($"Data Source={_sql.Server.Address};Initial Catalog={database};Integrated Security=SSPI"))
+            using (var connection = SqlServerFixture.Connect(_sql.Server, database))
             {
-                connection.Open();
                 using (var reader = new SqlCommand(sql, connection).ExecuteReader())
                 {
                     Assert.True(reader.Read());

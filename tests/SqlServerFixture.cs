@@ -47,12 +47,19 @@ namespace DatabaseCommon.Tests
             return Path.Combine(ReportsFolder, scenario.ProjectName, scenario.ScenarioName);
         }
 
+        public static SqlConnection Connect(Server server, string database)
+        {
+            var connection = new SqlConnection($"Data Source={server.Address};Initial Catalog={database};Integrated Security=SSPI");
+            connection.Open();
+            return connection;
+        }
+
         public static object Scalar(Server server, string database, string sql)
         {
-            using (var connection = new SqlConnection($"Data Source={server.Address};Initial Catalog={database};Integrated Security=SSPI"))
+            using (var connection = Connect(server, database))
+            using (var command = new SqlCommand(sql, connection))
             {
-                connection.Open();
-                using (var command = new SqlCommand(sql, connection)) return command.ExecuteScalar();
+                return command.ExecuteScalar();
             }
         }
 
