@@ -52,7 +52,7 @@ namespace DatabaseCommon.Tests
             }
             writer.UpdateG(1, 2, 3, 4, 5, 6, 7, 8, 9.5, 10, new[] { 11, 12, 13 });
             writer.UpdateT("S1", "100.5", "", "18", "1", "2", "3", "4", "5", "6", "7", "8", "9", "10");
-            writer.UpdateW_Results("Cash", "NPV", "Net present value", new[] { "USD", "1.5", "", "3" });
+            writer.UpdateW_Results("Cash", "NPV", "Net present value", new[] { "USD", "1.5", "", "3", "n/a" });
             for (int row = 1; row <= 250; row++)
             {
                 var values = new string[52];
@@ -74,6 +74,11 @@ namespace DatabaseCommon.Tests
             Assert.Equal(new object[] { DBNull.Value, "S1", 100.5, DBNull.Value, 10.0 }, t);
             var w = Row(name, "SELECT Category, Units, Value, Year1, Year2, Year3 FROM W_Results WHERE Category = 'Cash'");
             Assert.Equal(new object[] { "Cash", "USD", 1.5, DBNull.Value, 3.0, DBNull.Value }, w);
+
+            writer.UpdateV("Costs", "lost", "12", "USD");
+            scenario.DetachDatabase();
+            writer.UpdateTablesBulk();
+            Assert.Throws<AggregateException>(() => writer.AwaitTasks());
         }
 
         [Fact]

@@ -59,7 +59,10 @@ namespace ResultsDb
                 var parameters = new List<string>();
                 IEnumerable<string> values = rows.Skip(first).Take(rowsPerInsert).Select(row =>
                     "(" + string.Join(", ", _columns.Select((column, i) => Value(i < row.Length ? row[i] : null, parameters))) + ")");
-                _database.RunQuery(insert + string.Join(", ", values), parameters.ToArray());
+                if (!_database.RunQuery(insert + string.Join(", ", values), parameters.ToArray()))
+                {
+                    throw new InvalidOperationException("Unable to write the rows of " + _tableName);
+                }
             }
         }
 

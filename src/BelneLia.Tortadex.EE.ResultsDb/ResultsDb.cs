@@ -585,8 +585,9 @@ namespace ResultsDb
             }
             catch (Exception)
             {
-                // don't worry about exceptions b/c we're typically quitting at this point...
+                // the tasks are done: a write that failed is the caller's to know of
                 _tasks.Clear();
+                throw;
             }
         }
 
@@ -600,8 +601,8 @@ namespace ResultsDb
                 if (strVal != string.Empty)
                 {
                     int iVal;
-                    int.TryParse(strVal, out iVal);
-                    return iVal;
+                    if (int.TryParse(strVal, out iVal))
+                        return iVal;
                 }
             }
             else if (type == NumType.Double)
@@ -609,8 +610,8 @@ namespace ResultsDb
                 if (strVal != string.Empty)
                 {
                     double dVal;
-                    double.TryParse(strVal, out dVal);
-                    return dVal;
+                    if (double.TryParse(strVal, out dVal))
+                        return dVal;
                 }
             }
 
