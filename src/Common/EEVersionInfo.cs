@@ -24,7 +24,7 @@ namespace EEVersioning
             {
                 if(string.IsNullOrEmpty(_version))
                 {
-                    _version = @"HKEY_CURRENT_USER\Software\BelneLia\Aspen Tortadex Products\40.0\Reporter\InstallDir\";
+                    _version = _strBaseRegRoot + EE_APP_INTERNAL_VERSION + @"\Reporter\InstallDir\";
                 }
                 return _version;
             }
