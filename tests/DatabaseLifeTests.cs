@@ -1,4 +1,5 @@
 using System;
+using System.Data.SqlClient;
 using System.Diagnostics;
 using System.IO;
 using System.Net;
@@ -64,6 +65,28 @@ namespace DatabaseCommon.Tests
             }
         }
 
+        /// <summary>A port that hangs up at once: a refused one would hold each of the library's logins for its 60 s timeout.</summary>
+        static string SilentServer()
+        {
+            var silent = new TcpListener(IPAddress.Loopback, 0);
+            silent.Start();
+            new Thread(() => { while (true) silent.AcceptTcpClient().Close(); }) { IsBackground = true }.Start();
+            return "127.0.0.1," + ((IPEndPoint)silent.LocalEndpoint).Port;
+        }
+
+        /// <summary>The server of the registry and of the scenario's DBINFO.xml stops answering.</summary>
+        void LoseTheServer(DBCommon scenario)
+        {
+            string silent = SilentServer();
+            _sql.UseServer(silent);
+            new DbInfo(_sql.ScenarioFolder(scenario)).ReplaceValueInXML("Server", silent);
+        }
+
+        string InfoName(string folder)
+        {
+            return XElement.Load(Path.Combine(folder, "DBINFO.xml")).Element("Database").Element("Name").Value;
+        }
+
         Server NewServer(string machineName = null)
         {
             var server = new Server(0, Path.Combine(Path.GetTempPath(), "dbc-sql-" + Guid.NewGuid().ToString("N")), machineName);
@@ -94,13 +117,22 @@ namespace DatabaseCommon.Tests
         public void CheckDBExists_IsMinusOneWhenNoServerAnswers()
         {
             var scenario = _sql.NewScenario();
-            // a port that hangs up at once: a refused one would hold each of the library's logins for its 60 s timeout
-            var silent = new TcpListener(IPAddress.Loopback, 0);
-            silent.Start();
-            new Thread(() => { while (true) silent.AcceptTcpClient().Close(); }) { IsBackground = true }.Start();
-            _sql.UseServer("127.0.0.1," + ((IPEndPoint)silent.LocalEndpoint).Port);
+            _sql.UseServer(SilentServer());
 
             Assert.Equal(-1, scenario.CheckDBExists());
+        }
+
+        [Fact]
+        public void CreateDatabase_KeepsTheFilesWhenTheServerDoesNotAnswer()
+        {
+            var scenario = NewDatabaseWithARow();
+            string folder = _sql.ScenarioFolder(scenario);
+            LoseTheServer(scenario);
+
+            Assert.False(new DBCommon(scenario.ProjectName, scenario.ScenarioName).CreateDatabase());
+
+            Assert.Single(Directory.GetFiles(folder, "*.MDF"));
+            Assert.Single(Directory.GetFiles(folder, "*_LOG.LDF"));
         }
 
         [Fact]
@@ -111,11 +143,18 @@ namespace DatabaseCommon.Tests
             string newScenario = scenario.ScenarioName + "R";
             string newName = scenario.AssignDatabaseName(scenario.ProjectName, newScenario);
 
+            scenario.SetDbOffline();
+            scenario.RenameDatabase(scenario.ProjectName, newScenario);
+            Assert.Equal(oldName, InfoName(folder));
+            Assert.IsNotType<DBNull>(DbId(_sql.Server, oldName));
+            scenario.SetDbOnline();
+            SqlConnection.ClearAllPools(); // SqlClient answers a failed login again for a while without trying
+
             scenario.RenameDatabase(scenario.ProjectName, newScenario);
 
             Assert.IsType<DBNull>(DbId(_sql.Server, oldName));
             Assert.True(File.Exists(Path.Combine(folder, newName + ".DB")));
-            Assert.Equal(newName, XElement.Load(Path.Combine(folder, "DBINFO.xml")).Element("Database").Element("Name").Value);
+            Assert.Equal(newName, InfoName(folder));
 
             Directory.Move(folder, folder + "R");
             Assert.True(scenario.ReIntFromName(scenario.ProjectName, newScenario));
@@ -135,10 +174,11 @@ namespace DatabaseCommon.Tests
             Mark(scenario.DatabaseName, "after");
             Assert.Equal(2, Marks(scenario.DatabaseName));
 
-            scenario.RestoreDatabase();
+            scenario.RestoreDatabase().Wait();
 
-            Eventually(() => Answers(_sql.Server, scenario.DatabaseName));
             Assert.Equal(1, Marks(scenario.DatabaseName));
+            File.Delete(Path.Combine(_sql.ScenarioFolder(scenario), scenario.DatabaseName + ".DB"));
+            Assert.Throws<AggregateException>(() => scenario.RestoreDatabase().Wait());
         }
 
         [Fact]
@@ -148,8 +188,14 @@ namespace DatabaseCommon.Tests
             scenario.BackupDatabase();
             string folder = _sql.ScenarioFolder(scenario), newScenario = scenario.ScenarioName + "R";
             Directory.Move(folder, folder + "R");
-
             var renamed = new DBCommon(scenario.ProjectName, newScenario);
+            string server = _sql.Server.Address;
+            LoseTheServer(renamed);
+
+            Assert.False(renamed.CreateDatabase());
+            Assert.True(File.Exists(Path.Combine(folder + "R", scenario.DatabaseName + ".DB")));
+            _sql.UseServer(server);
+            new DbInfo(folder + "R").ReplaceValueInXML("Server", server);
             Assert.True(renamed.CreateDatabase());
 
             Eventually(() => Answers(_sql.Server, renamed.DatabaseName));
@@ -216,6 +262,12 @@ namespace DatabaseCommon.Tests
             Mark(scenario.DatabaseName, "before", remote);
 
             string newName = scenario.AssignDatabaseName(scenario.ProjectName, scenario.ScenarioName + "R");
+            SqlServerFixture.Scalar(remote, "master", $"ALTER DATABASE [{scenario.DatabaseName}] SET OFFLINE");
+            scenario.RenameDatabase(scenario.ProjectName, scenario.ScenarioName + "R");
+            Assert.Equal(scenario.DatabaseName, InfoName(_sql.ScenarioFolder(scenario)));
+            SqlServerFixture.Scalar(remote, "master", $"ALTER DATABASE [{scenario.DatabaseName}] SET ONLINE");
+            SqlConnection.ClearAllPools();
+
             scenario.RenameDatabase(scenario.ProjectName, scenario.ScenarioName + "R");
 
             Eventually(() => Answers(remote, newName));
@@ -242,6 +294,7 @@ namespace DatabaseCommon.Tests
             Directory.CreateDirectory(folder);
             string name = "IC_TREND_" + Guid.NewGuid().ToString("N");
 
+            Assert.False(new TrendingBuilder(_sql.Server.Address, Path.Combine(folder, "missing"), name).BuildDatabase());
             Assert.True(new TrendingBuilder(_sql.Server.Address, folder, name).BuildDatabase());
             Assert.True(File.Exists(Path.Combine(folder, "IC_TREND120.MDF")));
             SqlServerFixture.Scalar(_sql.Server, name, "INSERT [dbo].[TrendData] ([ID], [ProjName]) VALUES (1, N'Plant')");

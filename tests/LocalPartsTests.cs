@@ -85,7 +85,7 @@ namespace DatabaseCommon.Tests
             var info = new DbInfo(NewFolder());
             info.CreateInfoDBXML();
 
-            info.ReplaceValueInXML("Database", "DataFileName", "DATA", "LogFileName", "DATA_LOG", "PortNumber", "1433", "Version", "12");
+            info.ReplaceValueInXML("Database", new[] { "DataFileName", "DATA", "LogFileName", "DATA_LOG", "PortNumber", "1433", "Version", "12" });
             info.ReplaceValueInXML("ScenarioName", "Base", "Product");
 
             Assert.Equal("DATA", info.GetDataFileName());

@@ -34,6 +34,7 @@ namespace DatabaseCommon.Tests
             }
             Assert.Equal(10, _sql.Scalar(name, "SELECT COUNT(*) FROM [dbo].[UserGroup]"));
             Assert.Equal(204, _sql.Scalar(name, "SELECT COUNT(*) FROM [dbo].[Stored Reports]"));
+            Assert.Equal("A-249 TP316L", _sql.Scalar(name, "SELECT [ASTM Code] FROM Xref_Matl_Tube WHERE Symbol = '316LW'"));
             Assert.Equal((short)typeof(ReportsDbBuilder).Assembly.GetName().Version.MinorRevision,
                 _sql.Scalar(name, "SELECT BuildNumber FROM Xref_Version WHERE Allowed = 49"));
 
@@ -70,6 +71,18 @@ namespace DatabaseCommon.Tests
             Assert.False(scenario.CreateDatabase());
 
             Assert.Contains("Database name is too long", error.ToString());
+        }
+
+        [Fact]
+        public void Db_OpensTheDatabaseOfTheConnectionStringItIsGiven()
+        {
+            var scenario = _sql.NewScenario();
+            Assert.True(scenario.CreateDatabase());
+
+            using (var connection = new Db(scenario.CreateConnectionString()).CreateConnection())
+            {
+                Assert.Equal(scenario.DatabaseName, connection.Database);
+            }
         }
 
         [Fact]

@@ -278,12 +278,12 @@ namespace DatabaseCommon
             reportBuilder.RenameDatabase(newDatabaseName);
         }
 
-        public void RestoreDatabase()
+        public System.Threading.Tasks.Task RestoreDatabase()
         {
             DbInfo _dbInfo = new DbInfo(ProjectPath);
             string dataPath = _dbInfo.GetDataFileName();
             var reportsBuilder = GetReportsDbBuilder(DbServerInfo, DatabaseName);
-            reportsBuilder.RestoreDatabase(DatabaseName, dataPath);
+            return reportsBuilder.RestoreDatabase(DatabaseName, dataPath);
         }
 
         public void BackupDatabase()

@@ -19,6 +19,7 @@ namespace DatabaseCommon
 
         public Db(string conn = null)
         {
+            connectionString = conn;
             if (conn == null)
             {
                 connectionString = System.Configuration.ConfigurationManager.ConnectionStrings[0].ConnectionString;
@@ -69,10 +70,10 @@ namespace DatabaseCommon
 
             using (DbConnection connection = CreateConnection())
             {
-                connectionString = "SELECT PHYSICAL_NAME AS FileName FROM SYS.MASTER_FILES WHERE file_id=1 AND database_id = (SELECT db_id(@databaseName));";
+                string commandText = "SELECT PHYSICAL_NAME AS FileName FROM SYS.MASTER_FILES WHERE file_id=1 AND database_id = (SELECT db_id(@databaseName));";
                 string[] parameters = { "@databaseName", databaseName };
 
-                using (DbCommand command = CreateCommand(connectionString, connection, parameters))
+                using (DbCommand command = CreateCommand(commandText, connection, parameters))
                 {
                     return command.ExecuteScalar() != null;
                 }
@@ -85,9 +86,9 @@ namespace DatabaseCommon
 
             using (DbConnection connection = CreateConnection())
             {
-                connectionString = "SELECT SERVERPROPERTY('InstanceDefaultDataPath') AS 'Data Files';";
+                string commandText = "SELECT SERVERPROPERTY('InstanceDefaultDataPath') AS 'Data Files';";
 
-                using (DbCommand command = CreateCommand(connectionString, connection))
+                using (DbCommand command = CreateCommand(commandText, connection))
                 {
                     return command.ExecuteScalar().ToString();
                 }
@@ -100,9 +101,9 @@ namespace DatabaseCommon
 
             using (DbConnection connection = CreateConnection())
             {
-                connectionString = "SELECT local_tcp_port FROM sys.dm_exec_connections WHERE session_id = @@SPID;";
+                string commandText = "SELECT local_tcp_port FROM sys.dm_exec_connections WHERE session_id = @@SPID;";
 
-                using (DbCommand command = CreateCommand(connectionString, connection))
+                using (DbCommand command = CreateCommand(commandText, connection))
                 {
                     return command.ExecuteScalar().ToString();
                 }
@@ -114,8 +115,8 @@ namespace DatabaseCommon
             connectionString = string.Format("Data Source={0};Initial Catalog=MASTER;MultipleActiveResultSets=true;Integrated Security=True;Connection Timeout=60", dbServerInfo);
             using (DbConnection conn = CreateConnection())
             {
-                connectionString = string.Format(@"ALTER DATABASE [{0}] MODIFY FILE ( NAME = N'{1}', SIZE={2}, MAXSIZE = {3}, FILEGROWTH = {4})", databaseName, dbLogFilePath, size, max, growth);
-                using (DbCommand command = CreateCommand(connectionString, conn))
+                string commandText = string.Format(@"ALTER DATABASE [{0}] MODIFY FILE ( NAME = N'{1}', SIZE={2}, MAXSIZE = {3}, FILEGROWTH = {4})", databaseName, dbLogFilePath, size, max, growth);
+                using (DbCommand command = CreateCommand(commandText, conn))
                 {
                     command.ExecuteNonQuery();
                 }
@@ -128,8 +129,8 @@ namespace DatabaseCommon
             connectionString = string.Format("Data Source={0};Initial Catalog=MASTER;MultipleActiveResultSets=true;Integrated Security=True;Connection Timeout=60", dbServerInfo);
             using (DbConnection conn = CreateConnection())
             {
-                connectionString = string.Format(@"ALTER DATABASE [{0}] MODIFY FILE ( NAME = N'{1}', SIZE={2}, MAXSIZE = {3}, FILEGROWTH = {4})", databaseName, dbFilePath, size, max, growth);
-                using (DbCommand command = CreateCommand(connectionString, conn))
+                string commandText = string.Format(@"ALTER DATABASE [{0}] MODIFY FILE ( NAME = N'{1}', SIZE={2}, MAXSIZE = {3}, FILEGROWTH = {4})", databaseName, dbFilePath, size, max, growth);
+                using (DbCommand command = CreateCommand(commandText, conn))
                 {
                     command.ExecuteNonQuery();
                 }
@@ -143,9 +144,9 @@ namespace DatabaseCommon
 
             using (DbConnection connection = CreateConnection())
             {
-                connectionString = "SELECT SERVERPROPERTY('InstanceDefaultLogPath') AS 'Log Files';";
+                string commandText = "SELECT SERVERPROPERTY('InstanceDefaultLogPath') AS 'Log Files';";
 
-                using (DbCommand command = CreateCommand(connectionString, connection))
+                using (DbCommand command = CreateCommand(commandText, connection))
                 {
                     return command.ExecuteScalar().ToString();
                 }
@@ -182,6 +183,7 @@ namespace DatabaseCommon
                         }
                         catch (Exception)
                         {
+                            throw;
                         }
                     }
                 }
@@ -240,6 +242,7 @@ namespace DatabaseCommon
                 {
                     return CreateDatabaseUsingAttachDB(dbServer, databaseName, dataFilePath, logFilePath);
                 }
+                return false;
             }
             return true;
         }

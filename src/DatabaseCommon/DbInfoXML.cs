@@ -61,7 +61,7 @@ namespace DatabaseCommon
             }
         }
 
-		public void ReplaceValueInXML(string rootName = "Database", params string[] parameters)
+		public void ReplaceValueInXML(string rootName, string[] parameters)
 		{
 			if (File.Exists(_dbInfo) == true)
 			{

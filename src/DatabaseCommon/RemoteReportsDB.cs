@@ -76,8 +76,8 @@ namespace DatabaseCommon
         {
             var strGuid = GetNewNameFromGUID();
 
-            BackupDatabase(_databaseName, NewDatabaseName, strGuid);
-            RestoreDatabase(NewDatabaseName, strGuid);
+            if (BackupDatabase(_databaseName, NewDatabaseName, strGuid) != null)
+                RestoreDatabase(NewDatabaseName, strGuid);
 
         }
 
@@ -128,6 +128,7 @@ namespace DatabaseCommon
                 {
                     if (conn != null)
                         conn.Dispose();
+                    return null;
                 }
             }
 

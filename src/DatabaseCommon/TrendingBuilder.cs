@@ -96,6 +96,7 @@ namespace DatabaseCommon
                 {
                     return CreateDatabaseUsingAttachDB();
                 }
+                return false;
             }
 
 

@@ -125,6 +125,7 @@ namespace DatabaseCommon
                 {
                     if (connection != null)
                         connection.Dispose();
+                    return null;
                 }
             }
 
@@ -144,13 +145,13 @@ namespace DatabaseCommon
             }
         }
 
-        public virtual void RestoreDatabase(string databaseName, string fileName)
+        public virtual Task RestoreDatabase(string databaseName, string fileName)
         {
             if (CheckDatabaseExists(_dbServerInfo, databaseName))
             {
                 this.DropDatabase(_dbServerInfo, databaseName);
             }
-            Task.Factory.StartNew(() =>
+            return Task.Factory.StartNew(() =>
             {
                 using (SqlConnection connection = new SqlConnection(String.Format("Data Source={0};Initial Catalog=MASTER;Integrated Security=True;Connection Timeout=60", _dbServerInfo)))
                 {
@@ -170,6 +171,7 @@ namespace DatabaseCommon
                     {
                         if (connection != null)
                             connection.Dispose();
+                        throw;
                     }
                 }
             });
@@ -357,7 +359,8 @@ namespace DatabaseCommon
         {
             //Back up the database using the new database name along with a GUID as a file name
             //this step help to change the logical names of the data and log files to the new database name
-            BackupDatabase(_databaseName, NewDatabaseName, GetNewNameFromGUID());
+            if (BackupDatabase(_databaseName, NewDatabaseName, GetNewNameFromGUID()) == null)
+                return;
 
             //delete the old database we started with
             this.DropDatabase(_dbServerInfo, _databaseName);

@@ -133,7 +133,7 @@ namespace DatabaseCommon
                 INSERT [dbo].[Xref_Matl_Tube] ([Symbol], [ASTM Code], [Composition], [Class], [BS Code], [JIS Code], [DIN Code]) VALUES (N'304W', N'A-249 TP304', N'18Cr-8Ni', N'High Allow Steel', N'', N'', N'')
                 INSERT [dbo].[Xref_Matl_Tube] ([Symbol], [ASTM Code], [Composition], [Class], [BS Code], [JIS Code], [DIN Code]) VALUES (N'304LW', N'A-249 TP304L', N'18Cr-8Ni', N'High Allow Steel', N'', N'', N'')
                 INSERT [dbo].[Xref_Matl_Tube] ([Symbol], [ASTM Code], [Composition], [Class], [BS Code], [JIS Code], [DIN Code]) VALUES (N'316W', N'A-249 TP316', N'16Cr-12Ni-2Mo', N'High Allow Steel', N'', N'', N'')
-                INSERT [dbo].[Xref_Matl_Tube] ([Symbol], [ASTM Code], [Composition], [Class], [BS Code], [JIS Code], [DIN Code]) VALUES (N'316LW', N'A-249 TP316', N'16Cr-12Ni-2Mo', N'High Allow Steel', N'', N'', N'')
+                INSERT [dbo].[Xref_Matl_Tube] ([Symbol], [ASTM Code], [Composition], [Class], [BS Code], [JIS Code], [DIN Code]) VALUES (N'316LW', N'A-249 TP316L', N'16Cr-12Ni-2Mo', N'High Allow Steel', N'', N'', N'')
                 INSERT [dbo].[Xref_Matl_Tube] ([Symbol], [ASTM Code], [Composition], [Class], [BS Code], [JIS Code], [DIN Code]) VALUES (N'321W', N'A-249 TP321', N'18Cr-10Ni-Ti', N'High Allow Steel', N'', N'', N'')
                 INSERT [dbo].[Xref_Matl_Tube] ([Symbol], [ASTM Code], [Composition], [Class], [BS Code], [JIS Code], [DIN Code]) VALUES (N'CA122', N'B-111 (122)', N'Cu', N'Non Ferrous', N'', N'', N'')
                 INSERT [dbo].[Xref_Matl_Tube] ([Symbol], [ASTM Code], [Composition], [Class], [BS Code], [JIS Code], [DIN Code]) VALUES (N'CA687', N'B-111 (687)', N'Cu', N'Non Ferrous', N'', N'', N'')

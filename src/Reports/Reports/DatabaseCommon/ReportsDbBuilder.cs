@@ -665,7 +665,7 @@ namespace DatabaseCommon
         private bool IsDatabaseCompitible(string ver)
         {
             _dbServerVersion = GetDatabaseVersionString();
-            return (GetSQLVersion(_dbServerVersion) >= GetSQLVersion(ver)) ? true : false;
+            return (string.IsNullOrEmpty(_dbServerVersion) || GetSQLVersion(_dbServerVersion) >= GetSQLVersion(ver)) ? true : false;
         }
 
         private uint GetSQLVersion(string sqlversion)
@@ -702,9 +702,8 @@ namespace DatabaseCommon
             else if (_dbInfo.GetDatabaseName() != _databaseName)
             {
                 var oldBackUpPath = Path.Combine(GetDataFileDir(), _dbInfo.GetDatabaseName() + ".DB");
-                if (File.Exists(oldBackUpPath))
+                if (File.Exists(oldBackUpPath) && UpdateDatabaseBackup(_dbInfo.GetDatabaseName(), fileName))
                 {
-                    UpdateDatabaseBackup(_dbInfo.GetDatabaseName(), fileName);
                     File.Delete(oldBackUpPath);
                     fileName = _dbInfo.GetDataFileName();
                 }
@@ -713,7 +712,7 @@ namespace DatabaseCommon
             _dbLogFilePath = Path.Combine(GetDataFileDir(), fileName + @"_LOG.LDF");
         }
 
-        private void UpdateDatabaseBackup(string databaseName, string fileName)
+        private bool UpdateDatabaseBackup(string databaseName, string fileName)
         {
             using (var connection = new SqlConnection(@"Data Source=" + _dbServerInfo + ";"
                 + @"Initial Catalog=MASTER;Integrated Security=True;Connection Timeout=60"))
@@ -739,9 +738,12 @@ namespace DatabaseCommon
                 {
                     if (connection != null)
                         connection.Dispose();
+                    return false;
                 }
-                BackupDatabase(databaseName, _databaseName, GetNewNameFromGUID());
+                if (BackupDatabase(databaseName, _databaseName, GetNewNameFromGUID()) == null)
+                    return false;
                 DropDatabase(_dbServerInfo, databaseName);
+                return true;
             }
         }
 
