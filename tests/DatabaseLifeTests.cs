@@ -74,12 +74,11 @@ namespace DatabaseCommon.Tests
             return "127.0.0.1," + ((IPEndPoint)silent.LocalEndpoint).Port;
         }
 
-        /// <summary>The server of the registry and of the scenario's DBINFO.xml stops answering.</summary>
-        void LoseTheServer(DBCommon scenario)
+        /// <summary>Points the registry and the scenario's DBINFO.xml at the server at this address.</summary>
+        void UseServer(DBCommon scenario, string address)
         {
-            string silent = SilentServer();
-            _sql.UseServer(silent);
-            new DbInfo(_sql.ScenarioFolder(scenario)).ReplaceValueInXML("Server", silent);
+            _sql.UseServer(address);
+            new DbInfo(_sql.ScenarioFolder(scenario)).ReplaceValueInXML("Server", address);
         }
 
         string InfoName(string folder)
@@ -127,7 +126,7 @@ namespace DatabaseCommon.Tests
         {
             var scenario = NewDatabaseWithARow();
             string folder = _sql.ScenarioFolder(scenario);
-            LoseTheServer(scenario);
+            UseServer(scenario, SilentServer());
 
             Assert.False(new DBCommon(scenario.ProjectName, scenario.ScenarioName).CreateDatabase());
 
@@ -189,13 +188,11 @@ namespace DatabaseCommon.Tests
             string folder = _sql.ScenarioFolder(scenario), newScenario = scenario.ScenarioName + "R";
             Directory.Move(folder, folder + "R");
             var renamed = new DBCommon(scenario.ProjectName, newScenario);
-            string server = _sql.Server.Address;
-            LoseTheServer(renamed);
+            UseServer(renamed, SilentServer());
 
             Assert.False(renamed.CreateDatabase());
             Assert.True(File.Exists(Path.Combine(folder + "R", scenario.DatabaseName + ".DB")));
-            _sql.UseServer(server);
-            new DbInfo(folder + "R").ReplaceValueInXML("Server", server);
+            UseServer(renamed, _sql.Server.Address);
             Assert.True(renamed.CreateDatabase());
 
             Eventually(() => Answers(_sql.Server, renamed.DatabaseName));
