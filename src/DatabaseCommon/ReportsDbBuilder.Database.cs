@@ -58,9 +58,9 @@ namespace DatabaseCommon
                 using (SqlConnection conn = new SqlConnection(string.Format("Data Source={0};Initial Catalog=MASTER;MultipleActiveResultSets=true;Integrated Security=SSPI;Connection Timeout=60", dbServer)))
                 {
                     conn.Open();
-                    using (SqlCommand command2 = new SqlCommand("SELECT IIF(CAST(SERVERPROPERTY('MachineName') AS VARCHAR(16)) = CAST(HOST_NAME() AS VARCHAR(16)), 'LOCAL', 'REMOTE') AS SERVERLOCATION", conn))
+                    using (SqlCommand command = new SqlCommand("SELECT IIF(CAST(SERVERPROPERTY('MachineName') AS VARCHAR(16)) = CAST(HOST_NAME() AS VARCHAR(16)), 'LOCAL', 'REMOTE') AS SERVERLOCATION", conn))
                     {
-                        return command2.ExecuteScalar().ToString() == "REMOTE";
+                        return command.ExecuteScalar().ToString() == "REMOTE";
                     }
                 }
             }
@@ -78,16 +78,16 @@ namespace DatabaseCommon
                 using (SqlConnection conn = new SqlConnection(conString))
                 {
                     conn.Open();
-                    using (SqlCommand command2 = new SqlCommand("SELECT PHYSICAL_NAME AS FileName FROM SYS.MASTER_FILES WHERE file_id=1 AND database_id = (SELECT db_id(@databaseName));", conn))
+                    using (SqlCommand command = new SqlCommand("SELECT PHYSICAL_NAME AS FileName FROM SYS.MASTER_FILES WHERE file_id=1 AND database_id = (SELECT db_id(@databaseName));", conn))
                     {
-                        command2.Parameters.Add(new SqlParameter("@databaseName", databaseName));
-                        if (command2.ExecuteScalar() != null)
+                        command.Parameters.Add(new SqlParameter("@databaseName", databaseName));
+                        if (command.ExecuteScalar() != null)
                         {
-                            command2.CommandText = "EXEC msdb.dbo.sp_delete_database_backuphistory @database_name = @databaseName";
-                            command2.ExecuteNonQuery();
+                            command.CommandText = "EXEC msdb.dbo.sp_delete_database_backuphistory @database_name = @databaseName";
+                            command.ExecuteNonQuery();
 
-                            command2.CommandText = string.Format("ALTER DATABASE \"{0}\" SET SINGLE_USER WITH ROLLBACK IMMEDIATE; DROP DATABASE \"{0}\";", databaseName.Replace("\"", "\"\""));
-                            command2.ExecuteNonQuery();
+                            command.CommandText = string.Format("ALTER DATABASE \"{0}\" SET SINGLE_USER WITH ROLLBACK IMMEDIATE; DROP DATABASE \"{0}\";", databaseName.Replace("\"", "\"\""));
+                            command.ExecuteNonQuery();
                         }
                     }
                 }

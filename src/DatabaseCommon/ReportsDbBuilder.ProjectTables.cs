@@ -219,7 +219,7 @@ namespace DatabaseCommon
             CreateTable_K(connection);
             CreateTable_L(connection);
             CreateTable_M(connection);
-            CreateTable_MUDUL(connection);
+            CreateTable_MODUL(connection);
             CreateTable_N(connection);
             CreateTable_P(connection);
             CreateTable_PRCURR(connection);

@@ -56,7 +56,7 @@ namespace DatabaseCommon
             CreateTable_LstUDQ_SI(connection);
             CreateTable_LstUDQ_IPM(connection);
             CreateTable_LstTrend(connection);
-            CreateTable_LstLstSkipMsg(connection);
+            CreateTable_LstSkipMsg(connection);
             CreateTable_LstSave(connection);
             CreateTable_LocInfo(connection);
             CreateTable_LicMgrGroup(connection);
@@ -234,7 +234,7 @@ namespace DatabaseCommon
                 ";
             db.CreateTableAndInsertValues(sql, connection);
         }
-        private void CreateTable_LstLstSkipMsg(DbConnection connection)
+        private void CreateTable_LstSkipMsg(DbConnection connection)
         {
             string sql = $@"SET ANSI_NULLS ON
                 GO

@@ -29,7 +29,7 @@ namespace DatabaseCommon
                 SET ANSI_PADDING OFF";
             db.CreateTableAndInsertValues(sqlCreateTable, connection);
         }
-        private void CreateTable_MUDUL(System.Data.Common.DbConnection connection)
+        private void CreateTable_MODUL(System.Data.Common.DbConnection connection)
         {
             var sqlCreateTable = $@"SET ANSI_NULLS ON
                 GO
@@ -651,7 +651,7 @@ namespace DatabaseCommon
             if (!File.Exists(fileName))
                 return false;
 
-            if (!IsDatabaseCompitible(_dbInfo.GetVersion()))
+            if (!IsDatabaseCompatible(_dbInfo.GetVersion()))
             {
                 if (File.Exists(_dbFilePath))
                     File.Delete(_dbFilePath);
@@ -662,7 +662,7 @@ namespace DatabaseCommon
             return true;
         }
 
-        private bool IsDatabaseCompitible(string ver)
+        private bool IsDatabaseCompatible(string ver)
         {
             _dbServerVersion = GetDatabaseVersionString();
             return (string.IsNullOrEmpty(_dbServerVersion) || GetSQLVersion(_dbServerVersion) >= GetSQLVersion(ver)) ? true : false;
