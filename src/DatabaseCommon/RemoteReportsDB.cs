@@ -124,7 +124,7 @@ namespace DatabaseCommon
 
                     conn.Close();
                 }
-                catch (System.Exception ex)
+                catch (System.Exception)
                 {
                     if (conn != null)
                         conn.Dispose();

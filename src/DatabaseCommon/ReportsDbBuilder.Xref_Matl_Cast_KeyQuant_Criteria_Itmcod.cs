@@ -1,4 +1,3 @@
-using System;
 using System.Data.Common;
 
 namespace DatabaseCommon
@@ -57,7 +56,7 @@ namespace DatabaseCommon
                 INSERT [dbo].[Xref_Matl_Cast] ([Symbol], [ASTM Code], [Composition], [Class], [BS Code], [JIS Code], [DIN Code]) VALUES (N'MONEL', N'Monel', N'', N'Other Alloys', N'', N'', N'')
                 INSERT [dbo].[Xref_Matl_Cast] ([Symbol], [ASTM Code], [Composition], [Class], [BS Code], [JIS Code], [DIN Code]) VALUES (N'TI', N'Titanium', N'', N'Other Alloys', N'', N'', N'')
                 INSERT [dbo].[Xref_Matl_Cast] ([Symbol], [ASTM Code], [Composition], [Class], [BS Code], [JIS Code], [DIN Code]) VALUES (N'C 20', N'Carpenter 20', N'', N'Other Alloys', N'', N'', N'')
-                ", Array.Empty<object>());
+                ");
 
             db.CreateTableAndInsertValues(sql_string, connection);
         }
@@ -65,7 +64,7 @@ namespace DatabaseCommon
 
         private void CreateTable_Xref_KeyQuant_Criteria(DbConnection connection)
         {
-            string sql_string = string.Format(@"", Array.Empty<object>());
+            string sql_string = string.Format(@"");
 
             db.CreateTableAndInsertValues(sql_string, connection);
         }
@@ -100,7 +99,7 @@ namespace DatabaseCommon
                 INSERT [dbo].[Xref_Itmcod] ([ITMCOD], [Group], [Description]) VALUES (97, N'General Item', N'Area Design Basis')
                 INSERT [dbo].[Xref_Itmcod] ([ITMCOD], [Group], [Description]) VALUES (98, N'General Item', N'Project Design Basis')
                 INSERT [dbo].[Xref_Itmcod] ([ITMCOD], [Group], [Description]) VALUES (99, N'General Item', N'')
-                ", Array.Empty<object>());
+                ");
 
             db.CreateTableAndInsertValues(sql_string, connection);
         }

@@ -665,7 +665,7 @@ namespace DatabaseCommon
         private bool IsDatabaseCompatible(string ver)
         {
             _dbServerVersion = GetDatabaseVersionString();
-            return (string.IsNullOrEmpty(_dbServerVersion) || GetSQLVersion(_dbServerVersion) >= GetSQLVersion(ver)) ? true : false;
+            return string.IsNullOrEmpty(_dbServerVersion) || GetSQLVersion(_dbServerVersion) >= GetSQLVersion(ver);
         }
 
         private uint GetSQLVersion(string sqlversion)
@@ -682,9 +682,8 @@ namespace DatabaseCommon
 
         protected string CreateConnectionString()
         {
-            var connectionString = string.Format(@"Data Source={0};Initial Catalog={1};Integrated Security=true;MultipleActiveResultSets=True;Connection Timeout=60;",
+            return string.Format(@"Data Source={0};Initial Catalog={1};Integrated Security=true;MultipleActiveResultSets=True;Connection Timeout=60;",
                         _dbServerInfo, _databaseName);
-            return connectionString;
         }
 
         /// <summary>
@@ -755,9 +754,7 @@ namespace DatabaseCommon
                 try
                 {
                     connection.Open();
-                    var arr = connection.ServerVersion.ToArray();    //10.0.2531.0
-                    var txt = new string(arr.Take(connection.ServerVersion.IndexOf('.')).ToArray());
-                    return txt;
+                    return new string(connection.ServerVersion.Take(connection.ServerVersion.IndexOf('.')).ToArray());    //10.0.2531.0
                 }
                 catch (Exception)
                 {

@@ -119,7 +119,7 @@ namespace DatabaseCommon
                     }
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 return false;
             }

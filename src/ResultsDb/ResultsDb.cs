@@ -642,7 +642,6 @@ namespace ResultsDb
             }
         }
 
-        private string _dB_Path = string.Empty;
         private Dictionary<string, DbTable> _tables = new Dictionary<string, DbTable>();
 
         private string NullIfEmpty(string value)
