@@ -43,7 +43,7 @@ namespace DatabaseCommon
 
         public string AssignDatabaseName(string projectName, string scenarioName)
         {
-            string db_instance_name = String.Format("EE{0}_{1}_{2}_{3}_{4}", "V12.0".Replace(".", string.Empty), Environment.MachineName, Environment.UserName, projectName, scenarioName).ToUpper();
+            string db_instance_name = String.Format("EE{0}_{1}_{2}_{3}_{4}", EEVersionInfo.EE_APP_EXTERNAL_VERSION.Replace(".", string.Empty), Environment.MachineName, Environment.UserName, projectName, scenarioName).ToUpper();
             String dbName = Regex.Replace(db_instance_name, "[^a-zA-Z0-9_]", "_", RegexOptions.Compiled);
             return dbName;
         }

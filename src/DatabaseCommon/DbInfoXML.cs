@@ -1,3 +1,4 @@
+using EEVersioning;
 using System;
 using System.Linq;
 using System.IO;
@@ -25,7 +26,7 @@ namespace DatabaseCommon
 				var product = new XElement("EconomicEvaluation",
 										new XElement("Product", 
 														new XAttribute("Name", string.Empty),
-														new XElement("Version", "V12.0"),
+														new XElement("Version", EEVersionInfo.EE_APP_EXTERNAL_VERSION),
                                                         new XElement("Build", string.Empty),
                                                         new XElement("ProjectName", string.Empty), 
                                                         new XElement("ScenarioName", string.Empty)));

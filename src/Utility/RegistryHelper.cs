@@ -8,7 +8,6 @@ namespace Utility
     /// </summary>
     public static class RegistryHelper
     {
-        private const string _strBaseRegRoot = @"HKEY_CURRENT_USER\Software\BelneLia\Aspen Tortadex Products\";
         public static string GetValue(string keyName, string valueName, object defaultValue)
         {
             return (string)Registry.GetValue(keyName, valueName, defaultValue);
@@ -20,7 +19,7 @@ namespace Utility
 
         public static bool CheckRegistryEntries()
         {
-            string strRegPath = _strBaseRegRoot + EEVersioning.EEVersionInfo.EE_APP_INTERNAL_VERSION + @"\Reporter\InstallDir\";
+            string strRegPath = EEVersioning.EEVersionInfo.Version;
             return ((GetValue(strRegPath, "DatabaseDir", null) != null) && (GetValue(strRegPath, "ExcelTemplateDir", null) != null) && (GetValue(strRegPath, "StadardReportDir", null) != null));
         }
     }
