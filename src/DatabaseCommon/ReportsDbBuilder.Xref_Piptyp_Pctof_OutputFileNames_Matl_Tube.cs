@@ -111,7 +111,7 @@ namespace DatabaseCommon
                 INSERT [dbo].[Xref_Matl_Tube] ([Symbol], [ASTM Code], [Composition], [Class], [BS Code], [JIS Code], [DIN Code]) VALUES (N'A334A', N'A-334 (1)', N'', N'Carbon Steel', N'', N'', N'')
                 INSERT [dbo].[Xref_Matl_Tube] ([Symbol], [ASTM Code], [Composition], [Class], [BS Code], [JIS Code], [DIN Code]) VALUES (N'A334B', N'A-334 (6)', N'', N'Carbon Steel', N'', N'', N'')
                 INSERT [dbo].[Xref_Matl_Tube] ([Symbol], [ASTM Code], [Composition], [Class], [BS Code], [JIS Code], [DIN Code]) VALUES (N'A199C', N'A-199 (T11)', N'1.25Cr-.5Mo-Si', N'Low Allow Steel', N'', N'', N'')
-                INSERT [dbo].[Xref_Matl_Tube] ([Symbol], [ASTM Code], [Composition], [Class], [BS Code], [JIS Code], [DIN Code]) VALUES (N'A199D', N'A-199 (T22)', N'2.5Cr-1Mo', N'Low Allow Steel', N'', N'', N'')
+                INSERT [dbo].[Xref_Matl_Tube] ([Symbol], [ASTM Code], [Composition], [Class], [BS Code], [JIS Code], [DIN Code]) VALUES (N'A199D', N'A-199 (T22)', N'2.25Cr-1Mo', N'Low Allow Steel', N'', N'', N'')
                 INSERT [dbo].[Xref_Matl_Tube] ([Symbol], [ASTM Code], [Composition], [Class], [BS Code], [JIS Code], [DIN Code]) VALUES (N'A199E', N'A-199 (T21)', N'3Cr-.9Mo', N'Low Allow Steel', N'', N'', N'')
                 INSERT [dbo].[Xref_Matl_Tube] ([Symbol], [ASTM Code], [Composition], [Class], [BS Code], [JIS Code], [DIN Code]) VALUES (N'A199F', N'A-199 (T5)', N'5Cr-.5Mo', N'Low Allow Steel', N'', N'', N'')
                 INSERT [dbo].[Xref_Matl_Tube] ([Symbol], [ASTM Code], [Composition], [Class], [BS Code], [JIS Code], [DIN Code]) VALUES (N'A 209', N'A-209 (T1)', N'C-.5Mo', N'Low Allow Steel', N'', N'', N'')
