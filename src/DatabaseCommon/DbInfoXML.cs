@@ -8,7 +8,7 @@ namespace DatabaseCommon
 {
 	public class DbInfo
 	{
-		public static string ProjectPath { get; private set; }
+		public string ProjectPath { get; private set; }
 		public string _dbInfo = "DBINFO.xml";
 
 		public DbInfo(string projectPath)
@@ -19,7 +19,7 @@ namespace DatabaseCommon
 
 		public void CreateInfoDBXML()
 		{
-            string dbXMLFileName = Path.Combine(ProjectPath, _dbInfo);
+            string dbXMLFileName = _dbInfo;
 
             if (Directory.Exists(ProjectPath) && File.Exists(dbXMLFileName) == false)
 			{
