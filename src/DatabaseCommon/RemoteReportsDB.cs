@@ -23,7 +23,7 @@ namespace DatabaseCommon
             }
 
             _dbFilePath = Path.Combine(GetDataFileDir(), fileName + ".MDF");
-            _dbLogFilePath = Path.Combine(GetDataFileDir(), fileName + "_LOG.LDF");
+            _dbLogFilePath = Path.Combine(GetLogFileDir(), fileName + "_LOG.LDF");
         }
 
         public override bool CheckDatabaseExists(string server, string databaseName)

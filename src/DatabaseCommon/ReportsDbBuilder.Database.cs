@@ -160,10 +160,10 @@ namespace DatabaseCommon
                         connection.Open();
                         SqlCommand command = connection.CreateCommand();
                         command.CommandText = String.Format(@"RESTORE DATABASE [{3}] FROM DISK = '{2}.DB'
-                            WITH MOVE '{0}' TO '{1}.MDF', MOVE '{0}_LOG' TO '{1}_LOG.LDF', RECOVERY, REPLACE, STATS = 10;",
+                            WITH MOVE '{0}' TO '{1}.MDF', MOVE '{0}_LOG' TO '{4}_LOG.LDF', RECOVERY, REPLACE, STATS = 10;",
                                                             databaseName.Replace("'", "''"), Path.Combine(GetDataFileDir(), fileName).Replace("'", "''"),
                                                             Path.Combine(GetDataFileDir(), databaseName).Replace("'", "''"),
-                                                            databaseName.Replace("]", "]]"));
+                                                            databaseName.Replace("]", "]]"), Path.Combine(GetLogFileDir(), fileName).Replace("'", "''"));
                         command.ExecuteNonQuery();
                         connection.Close();
                     }

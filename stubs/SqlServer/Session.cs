@@ -300,6 +300,7 @@ namespace SqlServerStandIn
                     {
                         case "MACHINENAME": return Tuple.Create(Literal(_server.MachineName), close);
                         case "INSTANCEDEFAULTDATAPATH": return Tuple.Create(Literal(_server.DataFolder), close);
+                        case "INSTANCEDEFAULTLOGPATH": return Tuple.Create(Literal(_server.DataFolder), close);
                         default: return Tuple.Create("NULL", close);
                     }
             }
