@@ -14,7 +14,7 @@ namespace DatabaseCommon
 {
     public class DBCommon
     {
-        private Logger.WriteLog _writeLog = new Logger.WriteLog(ProjectPath);
+        private Logger.WriteLog _writeLog;
 
         public string ProjectName { get; set; }
         public string ScenarioName { get; set; }
@@ -57,6 +57,7 @@ namespace DatabaseCommon
                 RegistryHelper.SetValue(EEVersionInfo.Version, "ReportsDatabaseDir", ProjectPath, RegistryValueKind.String);
             }
             ProjectPath = $@"{ProjectPath}\{ProjectName}\{ScenarioName}".Replace(@"\\", @"\");
+            _writeLog = new Logger.WriteLog(ProjectPath);
             DatabaseName = AssignDatabaseName(ProjectName, ScenarioName);
         }
 
