@@ -305,6 +305,7 @@ namespace DatabaseCommon
                     {
                         conn.Dispose();
                     }
+                    throw;
                 }
             }
         }
@@ -330,6 +331,7 @@ namespace DatabaseCommon
                     {
                         conn.Dispose();
                     }
+                    throw;
                 }
             }
 
@@ -359,6 +361,7 @@ namespace DatabaseCommon
             }
             catch (Exception)
             {
+                throw;
             }
         }
 
@@ -413,6 +416,7 @@ namespace DatabaseCommon
                     {
                         conn.Dispose();
                     }
+                    throw;
                 }
             }
         }

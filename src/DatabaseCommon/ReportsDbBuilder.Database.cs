@@ -93,7 +93,7 @@ namespace DatabaseCommon
                 }
             }
             catch (Exception)
-            { }
+            { throw; }
         }
 
         public virtual string BackupDatabase(string databaseName, string newDatabaseName, string fileName)
