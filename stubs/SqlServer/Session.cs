@@ -299,7 +299,7 @@ namespace SqlServerStandIn
                     switch ((text ?? string.Empty).ToUpperInvariant())
                     {
                         case "MACHINENAME": return Tuple.Create(Literal(_server.MachineName), close);
-                        case "INSTANCEDEFAULTDATAPATH": return Tuple.Create(Literal(_server.DataFolder), close);
+                        case "INSTANCEDEFAULTDATAPATH":
                         case "INSTANCEDEFAULTLOGPATH": return Tuple.Create(Literal(_server.DataFolder), close);
                         default: return Tuple.Create("NULL", close);
                     }
